@@ -66,6 +66,8 @@ namespace Alpha.ProcesoFacturasJalvavia
             this.txtFiltro.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtFiltro.Name = "txtFiltro";
             this.txtFiltro.Size = new System.Drawing.Size(200, 31);
+            // Mono sizes a ToolStripTextBox to its text; the minimum keeps the width above.
+            this.txtFiltro.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.txtFiltro.TextChanged += new System.EventHandler(this.txtFiltro_TextChanged);
             // 
             // btnCrearFactura
@@ -201,7 +203,9 @@ namespace Alpha.ProcesoFacturasJalvavia
             this.Name = "FormFacturas";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Facturas";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            // Shown, not Load: under Mono a form disabled before it is on screen gives its controls
+            // no input once enabled again.
+            this.Shown += new System.EventHandler(this.Form1_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

@@ -29,7 +29,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             CargarFacturas();
         }
 
-        private void CargarFacturas()
+        private async void CargarFacturas()
         {
             ProgressDialog dialog = new ProgressDialog("Espere mientras se carga la base de datos...", FormStartPosition.CenterScreen);
             dialog.SetIndeterminado(true);
@@ -37,15 +37,15 @@ namespace Alpha.ProcesoFacturasJalvavia
             // still being replaced.
             Enabled = false;
             dialog.Show(this);
-            // This catch only covers starting the task. An exception thrown inside the task body
-            // is not caught here; the continuation still runs and closes the dialog.
+            // The continuation closes the dialog and then rethrows a failed load, so this catch
+            // reports it.
             try
             {
 
                 // The query runs off the UI thread; grid binding and filtering are marshalled back
                 // with BeginInvoke because controls may only be touched from the thread that
                 // created them.
-                Task.Factory.StartNew(() =>
+                await Task.Factory.StartNew(() =>
                 {
                     using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))
                     {
@@ -67,6 +67,7 @@ namespace Alpha.ProcesoFacturasJalvavia
                     dialog.Close();
                     Enabled = true;
                     this.Select();
+                    t.GetAwaiter().GetResult();
                 }, CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
 
             }

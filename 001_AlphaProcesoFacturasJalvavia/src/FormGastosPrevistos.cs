@@ -28,7 +28,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             CargarGastos();
         }
 
-        private void CargarGastos()
+        private async void CargarGastos()
         {
             ProgressDialog dialog = new ProgressDialog("Espere mientras se carga la base de datos...", FormStartPosition.CenterScreen);
             dialog.SetIndeterminado(true);
@@ -39,7 +39,9 @@ namespace Alpha.ProcesoFacturasJalvavia
             try
             {
                 // The database read runs off the UI thread so the progress dialog keeps painting.
-                Task.Factory.StartNew(() =>
+                // A failed load is rethrown by the continuation, after the dialog closes, and
+                // reported by the catch below.
+                await Task.Factory.StartNew(() =>
                 {
                     using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
                     {
@@ -64,6 +66,7 @@ namespace Alpha.ProcesoFacturasJalvavia
                     dialog.Close();
                     Enabled = true;
                     Select();
+                    t.GetAwaiter().GetResult();
                 }, System.Threading.CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
             }
             catch (Exception ex)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Alpha.Util.Ale.Winforms {
@@ -77,6 +79,27 @@ namespace Alpha.Util.Ale.Winforms {
 
             dateTimePicker.Checked = true;
             dateTimePicker.Value = value.Value;
+        }
+
+        public static void OfrecerOpcionesAlHacerClic(this DataGridView grilla) {
+            // Under Mono a combo-box cell opens no list of its own, so a click on one offers the
+            // column's items in a menu, showing DisplayMember and setting ValueMember.
+            grilla.CellClick += (sender, e) => {
+                DataGridViewComboBoxColumn columna = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : grilla.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+                if (columna == null || columna.DataSource == null) {
+                    return;
+                }
+
+                ContextMenuStrip menu = new ContextMenuStrip();
+                foreach (object opcion in (IEnumerable) columna.DataSource) {
+                    object valor = opcion.GetType().GetProperty(columna.ValueMember).GetValue(opcion, null);
+                    string texto = Convert.ToString(opcion.GetType().GetProperty(columna.DisplayMember).GetValue(opcion, null));
+                    menu.Items.Add(texto, null, (o, a) => grilla[e.ColumnIndex, e.RowIndex].Value = valor);
+                }
+
+                Rectangle celda = grilla.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                menu.Show(grilla, new Point(celda.Left, celda.Bottom));
+            };
         }
 
         public static void PonerIconoDentroDeControl(this ErrorProvider errorProvider, Control control) {
