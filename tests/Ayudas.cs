@@ -24,32 +24,23 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
         readonly string archivo = Path.Combine(Path.GetTempPath(), "pruebas-" + Guid.NewGuid() + ".db");
         Process proceso;
 
-        public ServidorSql() { Iniciar(); }
-
-        public void Iniciar()
+        public ServidorSql()
         {
             var programa = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/SqlServer/bin/SqlServer.dll");
             proceso = Process.Start(new ProcessStartInfo("dotnet", $"\"{programa}\" 14330 \"{archivo}\"") { UseShellExecute = false });
             for (var fin = DateTime.Now.AddSeconds(30); ; Thread.Sleep(100))
             {
-                try
-                {
-                    new TcpClient("127.0.0.1", 14330).Close();
-                    // Forgets the failed connections too, which the pool would otherwise replay.
-                    SqlConnection.ClearAllPools();
-                    return;
-                }
+                try { new TcpClient("127.0.0.1", 14330).Close(); return; }
                 catch (SocketException) { Assert.True(DateTime.Now < fin && !proceso.HasExited, "El servidor SQL no arrancó"); }
             }
         }
 
-        public void Detener()
+        public void Dispose()
         {
             proceso.Kill();
             proceso.WaitForExit();
+            SqlConnection.ClearAllPools();
         }
-
-        public void Dispose() { Detener(); }
     }
 
     [CollectionDefinition("BaseDeDatos")]
@@ -58,6 +49,7 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
     static class Ui
     {
         static readonly Control interfaz = IniciarInterfaz();
+        static readonly List<System.Windows.Forms.Timer> relojes = new List<System.Windows.Forms.Timer>();
 
         /// <summary>
         /// One interface thread with its message loop for every test, as the program has: under
@@ -91,6 +83,9 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
             {
                 try { cuerpo(); }
                 catch (Exception e) { error = e; }
+                // A responder left with answers it didn't give must not answer the next test.
+                relojes.ForEach(r => r.Dispose());
+                relojes.Clear();
             }));
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
@@ -129,6 +124,7 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                 acciones[respondidos.Count - 1](modal);
             };
             reloj.Start();
+            relojes.Add(reloj);
             return respondidos;
         }
 

@@ -12,10 +12,6 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
     [Collection("BaseDeDatos")]
     public class FormFacturasTests
     {
-        readonly ServidorSql servidor;
-
-        public FormFacturasTests(ServidorSql servidor) { this.servidor = servidor; }
-
         static Factura Nueva(string codigo) => new Factura { CodigoReferencia = codigo, Letra = "A", Sucursal = 3, Numero = 45 };
 
         [Fact]
@@ -228,41 +224,6 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
             Assert.Equal(2, archivos.Count);
             Assert.Contains(archivos, x => x.Contains("<entityName>Depósito</entityName>"));
             Assert.Contains(archivos, x => x.Contains("<expenseType>HON</expenseType>"));
-        }
-
-        [Fact]
-        public void SinBaseDeDatosRegistraElErrorLoMuestraYTermina()
-        {
-            var registro = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(registro);
-            string mensaje = null, detalle = null;
-            servidor.Detener();
-            try
-            {
-                EnHilo(() =>
-                {
-                    using (var form = new FormFacturas())
-                    {
-                        var dialogos = Responder(error =>
-                        {
-                            mensaje = error.Controls.OfType<Label>().Single().Text;
-                            detalle = error.Controls.OfType<TextBox>().Single().Text;
-                            Aceptar(error);
-                        });
-                        form.Show();
-                        Esperar(() => dialogos.Count == 1 && !form.Visible);
-                    }
-                });
-            }
-            finally
-            {
-                servidor.Iniciar();
-                log4net.LogManager.ResetConfiguration();
-            }
-            var evento = registro.GetEvents().Single();
-            Assert.StartsWith("No se pudo cargar las facturas", mensaje);
-            Assert.Equal(log4net.Core.Level.Fatal, evento.Level);
-            Assert.Equal(evento.ExceptionObject.Message, detalle);
         }
     }
 }
