@@ -119,6 +119,8 @@ namespace Alpha.ProcesoFacturasJalvavia
             {
                 errorProvider1.SetError(control, mensaje);
                 errorProvider1.PonerIconoDentroDeControl(control);
+                // Under Mono the icon is a sibling window, drawn over the control only from behind it.
+                control.SendToBack();
             }
             return correcto;
         }
