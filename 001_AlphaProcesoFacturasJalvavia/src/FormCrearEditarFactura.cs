@@ -2,7 +2,6 @@ using Alpha.ControlesPersonalisados;
 using Alpha.ProcesoFacturasJalvavia.DA;
 using Alpha.Util.Ale.Winforms;
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -80,9 +79,9 @@ namespace Alpha.ProcesoFacturasJalvavia
             int? sucursal = txtSucursal.GetInt();
             int? numero = txtNumero.GetInt();
             // Non-short-circuit & marks every wrong field at once.
-            bool valido = Validar(!string.IsNullOrWhiteSpace(txtCodigoReferencia.Text), txtCodigoReferencia, "Ingrese el código de referencia")
-                & Validar(sucursal != null, txtSucursal, "Ingrese la sucursal, un número entero")
-                & Validar(numero != null, txtNumero, "Ingrese el número, un número entero");
+            bool valido = errorProvider1.Validar(!string.IsNullOrWhiteSpace(txtCodigoReferencia.Text), txtCodigoReferencia, "Ingrese el código de referencia")
+                & errorProvider1.Validar(sucursal != null, txtSucursal, "Ingrese la sucursal, un número entero")
+                & errorProvider1.Validar(numero != null, txtNumero, "Ingrese el número, un número entero");
             if (!valido)
             {
                 return;
@@ -95,14 +94,14 @@ namespace Alpha.ProcesoFacturasJalvavia
                 Numero = numero.Value,
                 CAE = txtCAE.Text,
                 VencimientoCAE = dtpVencimientoCAE.GetValor(),
-                Gastos = Filas(dgvGastos).Select(r => new GastoCuentaYOrden
+                Gastos = dgvGastos.Filas().Select(r => new GastoCuentaYOrden
                 {
                     Tipo = (string)r.Cells[ColTipoGasto.Index].Value,
                     Importe = Convert.ToDecimal(r.Cells[ColImporteGasto.Index].Value),
                     CodigoMoneda = (string)r.Cells[ColMonedaGasto.Index].Value,
                     CodigoReferenciaEntidad = (string)r.Cells[ColEntidad.Index].Value
                 }).ToList(),
-                Honorarios = Filas(dgvHonorarios).Select(r => new Honorarios
+                Honorarios = dgvHonorarios.Filas().Select(r => new Honorarios
                 {
                     Tipo = (string)r.Cells[ColTipoHonorario.Index].Value,
                     Importe = Convert.ToDecimal(r.Cells[ColImporteHonorario.Index].Value),
@@ -123,26 +122,6 @@ namespace Alpha.ProcesoFacturasJalvavia
                 Program.Log.Error("Error al guardar factura", ex);
                 MessageBoxConTextbox.Mostrar("Error al guardar factura", ex.Message, "Error", MessageBoxIcon.Error);
             }
-        }
-
-        /// <summary>
-        /// The grid's rows but the empty one kept for adding.
-        /// </summary>
-        private static IEnumerable<DataGridViewRow> Filas(DataGridView grilla)
-        {
-            return grilla.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
-        }
-
-        private bool Validar(bool correcto, Control control, string mensaje)
-        {
-            if (!correcto)
-            {
-                errorProvider1.SetError(control, mensaje);
-                errorProvider1.PonerIconoDentroDeControl(control);
-                // Under Mono the icon is a sibling window, drawn over the control only from behind it.
-                control.SendToBack();
-            }
-            return correcto;
         }
     }
 }

@@ -74,9 +74,9 @@ namespace Alpha.ProcesoFacturasJalvavia
             // Sucursal and número are optional: empty is null, anything else must be a number.
             int? sucursal = txtSucursal.GetInt();
             int? numero = txtNumero.GetInt();
-            bool valido = Validar(!string.IsNullOrWhiteSpace(txtCodigoReferencia.Text), txtCodigoReferencia, "Ingrese el código de referencia")
-                & Validar(sucursal != null || string.IsNullOrWhiteSpace(txtSucursal.Text), txtSucursal, "La sucursal debe ser un número entero")
-                & Validar(numero != null || string.IsNullOrWhiteSpace(txtNumero.Text), txtNumero, "El número debe ser un número entero");
+            bool valido = errorProvider1.Validar(!string.IsNullOrWhiteSpace(txtCodigoReferencia.Text), txtCodigoReferencia, "Ingrese el código de referencia")
+                & errorProvider1.Validar(sucursal != null || string.IsNullOrWhiteSpace(txtSucursal.Text), txtSucursal, "La sucursal debe ser un número entero")
+                & errorProvider1.Validar(numero != null || string.IsNullOrWhiteSpace(txtNumero.Text), txtNumero, "El número debe ser un número entero");
             if (!valido)
             {
                 return;
@@ -90,7 +90,7 @@ namespace Alpha.ProcesoFacturasJalvavia
                 CAE = txtCAE.Text,
                 VencimientoCAE = dtpVencimientoCAE.GetValor(),
                 VEP = txtVEP.Text,
-                Items = dgvItems.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => new ItemGastoPrevisto
+                Items = dgvItems.Filas().Select(r => new ItemGastoPrevisto
                 {
                     Tipo = (string)r.Cells[ColTipo.Index].Value,
                     Importe = Convert.ToDecimal(r.Cells[ColImporte.Index].Value),
@@ -111,18 +111,6 @@ namespace Alpha.ProcesoFacturasJalvavia
                 Program.Log.Error("Error al guardar gasto previsto", ex);
                 MessageBoxConTextbox.Mostrar("Error al guardar gasto previsto", ex.Message, "Error", MessageBoxIcon.Error);
             }
-        }
-
-        private bool Validar(bool correcto, Control control, string mensaje)
-        {
-            if (!correcto)
-            {
-                errorProvider1.SetError(control, mensaje);
-                errorProvider1.PonerIconoDentroDeControl(control);
-                // Under Mono the icon is a sibling window, drawn over the control only from behind it.
-                control.SendToBack();
-            }
-            return correcto;
         }
     }
 }

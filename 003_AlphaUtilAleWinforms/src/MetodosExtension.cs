@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Alpha.Util.Ale.Winforms {
@@ -100,6 +102,23 @@ namespace Alpha.Util.Ale.Winforms {
                 Rectangle celda = grilla.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
                 menu.Show(grilla, new Point(celda.Left, celda.Bottom));
             };
+        }
+
+        public static IEnumerable<DataGridViewRow> Filas(this DataGridView grilla) {
+            // The rows but the empty one kept for adding.
+            return grilla.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
+        }
+
+        public static bool Validar(this ErrorProvider errorProvider, bool correcto, Control control, string mensaje) {
+            // Marks the control when the value is wrong and tells whether it was right.
+            if (!correcto) {
+                errorProvider.SetError(control, mensaje);
+                errorProvider.PonerIconoDentroDeControl(control);
+                // Under Mono the icon is a sibling window, drawn over the control only from behind it.
+                control.SendToBack();
+            }
+
+            return correcto;
         }
 
         public static void PonerIconoDentroDeControl(this ErrorProvider errorProvider, Control control) {
