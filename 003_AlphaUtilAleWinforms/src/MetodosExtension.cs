@@ -86,13 +86,15 @@ namespace Alpha.Util.Ale.Winforms {
         public static void OfrecerOpcionesAlHacerClic(this DataGridView grilla) {
             // Under Mono a combo-box cell opens no list of its own, so a click on one offers the
             // column's items in a menu, showing DisplayMember and setting ValueMember.
+            ContextMenuStrip menu = new ContextMenuStrip();
+            grilla.Disposed += (sender, e) => menu.Dispose();
             grilla.CellClick += (sender, e) => {
                 DataGridViewComboBoxColumn columna = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : grilla.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
                 if (columna == null || columna.DataSource == null) {
                     return;
                 }
 
-                ContextMenuStrip menu = new ContextMenuStrip();
+                menu.Items.Clear();
                 foreach (object opcion in (IEnumerable) columna.DataSource) {
                     object valor = opcion.GetType().GetProperty(columna.ValueMember).GetValue(opcion, null);
                     string texto = Convert.ToString(opcion.GetType().GetProperty(columna.DisplayMember).GetValue(opcion, null));
