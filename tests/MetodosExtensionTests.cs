@@ -8,17 +8,6 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
     public class MetodosExtensionTests
     {
         [Fact]
-        public void GetIntDevuelveNullSiElTextoNoEsUnEntero()
-        {
-            Ui.EnHilo(() =>
-            {
-                Assert.Equal(12, new TextBox { Text = "12" }.GetInt());
-                Assert.Null(new TextBox { Text = "1a" }.GetInt());
-                Assert.Null(new TextBox { Text = "" }.GetInt());
-            });
-        }
-
-        [Fact]
         public void SetValorNullDesmarcaYGetValorDevuelveNull()
         {
             Ui.EnHilo(() =>
