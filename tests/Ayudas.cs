@@ -169,6 +169,18 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                 .Invoke(Grilla(lista), new object[] { new DataGridViewCellEventArgs(1, fila.Index) });
         }
 
+        /// <summary>
+        /// Makes the cell current and edits it, as a Tab or a click does, raises CellClick and picks the text in the menu.
+        /// </summary>
+        public static void Elegir(DataGridView grilla, int columna, int fila, string texto)
+        {
+            grilla.CurrentCell = grilla[columna, fila];
+            grilla.BeginEdit(true);
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grilla, new object[] { new DataGridViewCellEventArgs(columna, fila) });
+            ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+                .Select(m => m.Target as ContextMenuStrip).Single(m => m?.Visible == true).Items.Cast<ToolStripItem>().Single(i => i.Text == texto).PerformClick();
+        }
+
         public static void Guardar(Action<AccesoDatos> accion)
         {
             using (var ad = new AccesoDatos(ServidorSql.Cadena))

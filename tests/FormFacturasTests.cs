@@ -95,7 +95,12 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                         var gastos = Campo<DataGridView>(editor, "dgvGastos");
                         gastos.Rows.Add("FLETE", 10m, "ARS", "CF-E");
                         gastos.Rows.Add("DEPOSITO", 20m, "USD", "CF-E");
-                        Campo<DataGridView>(editor, "dgvHonorarios").Rows.Add("HON", 5m, "ARS");
+                        var honorarios = Campo<DataGridView>(editor, "dgvHonorarios");
+                        honorarios.Rows.Add(null, 5m);
+                        Elegir(honorarios, 0, 0, "HON");
+                        Elegir(honorarios, 2, 0, "Peso argentino");
+                        // The click on Guardar takes the focus, which ends the grid's edit.
+                        Campo<Button>(editor, "btnGuardar").Focus();
                         Campo<Button>(editor, "btnGuardar").PerformClick();
                     });
                     Clic(form, "btnCrearFactura");
@@ -107,7 +112,8 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                 var factura = ad.SelectFactura("CF-1");
                 Assert.Equal(77, factura.Numero);
                 Assert.Equal(2, factura.Gastos.Count);
-                Assert.Equal(5m, factura.Honorarios.Single().Importe);
+                var h = factura.Honorarios.Single();
+                Assert.Equal(("HON", 5m, "ARS"), (h.Tipo, h.Importe, h.CodigoMoneda));
             }
         }
 

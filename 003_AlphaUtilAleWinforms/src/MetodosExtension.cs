@@ -85,8 +85,10 @@ namespace Alpha.Util.Ale.Winforms {
 
         public static void OfrecerOpcionesAlHacerClic(this DataGridView grilla) {
             // Under Mono a combo-box cell opens no list of its own, so a click on one offers the
-            // column's items in a menu, showing DisplayMember and setting ValueMember.
+            // column's items in a menu, showing DisplayMember and setting ValueMember. Such a cell
+            // never begins editing: Mono's editing control would write its own text over the value.
             ContextMenuStrip menu = new ContextMenuStrip();
+            grilla.CellBeginEdit += (sender, e) => e.Cancel = grilla.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn;
             grilla.Disposed += (sender, e) => menu.Dispose();
             grilla.CellClick += (sender, e) => {
                 DataGridViewComboBoxColumn columna = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : grilla.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
