@@ -156,7 +156,16 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
         static DataGridViewRow Fila(Form lista, string codigo) =>
             Grilla(lista).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ColCodigoReferencia"].Value == codigo);
 
-        public static void Marcar(Form lista, string codigo) { Fila(lista, codigo).Cells["ColCheckbox"].Value = true; }
+        /// <summary>Makes the row's check box current and clicks it, as a user does.</summary>
+        public static void Marcar(Form lista, string codigo)
+        {
+            var grilla = Grilla(lista);
+            var fila = Fila(lista, codigo).Index;
+            grilla.CurrentCell = grilla[0, fila];
+            var caja = grilla.GetCellDisplayRectangle(0, fila, false);
+            foreach (var m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                Llamar(grilla, m, new MouseEventArgs(MouseButtons.Left, 1, caja.X + caja.Width / 2, caja.Y + caja.Height / 2, 0));
+        }
 
         /// <summary>
         /// Selects the row and raises the grid's CellDoubleClick on it, as a double-click does.
@@ -165,8 +174,7 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
         {
             var fila = Fila(lista, codigo);
             fila.Selected = true;
-            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Grilla(lista), new object[] { new DataGridViewCellEventArgs(1, fila.Index) });
+            Llamar(Grilla(lista), "OnCellDoubleClick", new DataGridViewCellEventArgs(1, fila.Index));
         }
 
         /// <summary>
@@ -176,10 +184,13 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
         {
             grilla.CurrentCell = grilla[columna, fila];
             grilla.BeginEdit(true);
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grilla, new object[] { new DataGridViewCellEventArgs(columna, fila) });
+            Llamar(grilla, "OnCellClick", new DataGridViewCellEventArgs(columna, fila));
             ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
                 .Select(m => m.Target as ContextMenuStrip).Single(m => m?.Visible == true).Items.Cast<ToolStripItem>().Single(i => i.Text == texto).PerformClick();
         }
+
+        static void Llamar(DataGridView grilla, string metodo, EventArgs e) =>
+            typeof(DataGridView).GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grilla, new object[] { e });
 
         public static void Guardar(Action<AccesoDatos> accion)
         {

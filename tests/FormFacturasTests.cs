@@ -45,12 +45,10 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                     Mostrar(form, "TF-2");
                     Marcar(form, "TF-1");
                     Marcar(form, "TF-2");
-                    var facturas = Campo<IEnumerable<Factura>>(form, "facturas");
-                    Assert.Equal(new[] { "TF-2" }, facturas.Where(f => f.Habilitado).Select(f => f.CodigoReferencia));
-                    string abierta = null;
-                    Responder(editor => { abierta = Campo<TextBox>(editor, "txtCodigoReferencia").Text; editor.Close(); });
+                    Assert.Equal(new[] { "TF-2" }, Campo<IEnumerable<Factura>>(form, "facturas").Where(f => f.Habilitado).Select(f => f.CodigoReferencia));
+                    var editores = Responder(Cerrar);
                     Clic(form, "btnEditarFactura");
-                    Assert.Equal("TF-2", abierta);
+                    Assert.Equal("TF-2", Campo<TextBox>(editores.Single(), "txtCodigoReferencia").Text);
                 }
             });
         }
@@ -64,11 +62,10 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                 using (var form = new FormFacturas())
                 {
                     Mostrar(form, "AV-2");
-                    var facturas = Campo<IEnumerable<Factura>>(form, "facturas");
                     var avisos = Responder(Cerrar, Cerrar, Cerrar, Cerrar);
                     Clic(form, "btnEditarFactura");
                     Clic(form, "btnGenerarXML");
-                    foreach (var f in facturas.Where(f => f.CodigoReferencia.StartsWith("AV-"))) f.Habilitado = true;
+                    foreach (var f in Campo<IEnumerable<Factura>>(form, "facturas").Where(f => f.CodigoReferencia.StartsWith("AV-"))) f.Habilitado = true;
                     Clic(form, "btnEliminarFactura");
                     Clic(form, "btnEditarFactura");
                     Assert.Equal(4, avisos.Count);

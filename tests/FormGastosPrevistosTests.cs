@@ -26,10 +26,9 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                     Assert.Equal(new[] { "LG-A1", "LG-A2" }, Codigos(form));
                     Marcar(form, "LG-A1");
                     Marcar(form, "LG-A2");
-                    string abierto = null;
-                    Responder(editor => { abierto = Campo<TextBox>(editor, "txtCodigoReferencia").Text; editor.Close(); });
+                    var editores = Responder(Cerrar);
                     Clic(form, "btnEditarGasto");
-                    Assert.Equal("LG-A2", abierto);
+                    Assert.Equal("LG-A2", Campo<TextBox>(editores.Single(), "txtCodigoReferencia").Text);
                 }
             });
         }

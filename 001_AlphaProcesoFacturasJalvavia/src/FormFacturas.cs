@@ -189,6 +189,15 @@ namespace Alpha.ProcesoFacturasJalvavia
             }
         }
 
+        /// <summary>
+        /// Mono's grid never raises CurrentCellDirtyStateChanged for a checkbox cell, so the click
+        /// on the box commits the tick itself; the other columns are read-only.
+        /// </summary>
+        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         private void GenerarXML(string codigoReferencia)
         {
             using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))

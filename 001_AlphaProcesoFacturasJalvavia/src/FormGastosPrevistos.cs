@@ -173,6 +173,13 @@ namespace Alpha.ProcesoFacturasJalvavia
             }
         }
 
+        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono's grid never raises CurrentCellDirtyStateChanged for a checkbox cell, so the
+            // click on the box commits the tick itself; the other columns are read-only.
+            dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         private void GenerarXML(string codigoReferencia)
         {
             // "/" cannot appear in a file name, so code "A/12" becomes "A-12"; the 14-digit
