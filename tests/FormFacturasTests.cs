@@ -93,11 +93,12 @@ namespace Alpha.ProcesoFacturasJalvavia.Tests
                         gastos.Rows.Add("FLETE", 10m, "ARS", "CF-E");
                         gastos.Rows.Add("DEPOSITO", 20m, "USD", "CF-E");
                         var honorarios = Campo<DataGridView>(editor, "dgvHonorarios");
-                        honorarios.Rows.Add(null, 5m);
                         Elegir(honorarios, 0, 0, "HON");
+                        Assert.Equal(2, honorarios.RowCount);
+                        honorarios.CurrentCell = honorarios[1, 0];
+                        honorarios.BeginEdit(true);
+                        honorarios.EditingControl.Text = "5";
                         Elegir(honorarios, 2, 0, "Peso argentino");
-                        // The click on Guardar takes the focus, which ends the grid's edit.
-                        Campo<Button>(editor, "btnGuardar").Focus();
                         Campo<Button>(editor, "btnGuardar").PerformClick();
                     });
                     Clic(form, "btnCrearFactura");

@@ -87,6 +87,8 @@ namespace Alpha.Util.Ale.Winforms {
             // Under Mono a combo-box cell opens no list of its own, so a click on one offers the
             // column's items in a menu, showing DisplayMember and setting ValueMember. Such a cell
             // never begins editing: Mono's editing control would write its own text over the value.
+            // A pick on the empty row kept for adding first adds a row in its place, as a combo box
+            // does, since a value set there in code leaves it that empty row.
             ContextMenuStrip menu = new ContextMenuStrip();
             grilla.CellBeginEdit += (sender, e) => e.Cancel = grilla.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn;
             grilla.Disposed += (sender, e) => menu.Dispose();
@@ -100,7 +102,13 @@ namespace Alpha.Util.Ale.Winforms {
                 foreach (object opcion in (IEnumerable) columna.DataSource) {
                     object valor = opcion.GetType().GetProperty(columna.ValueMember).GetValue(opcion, null);
                     string texto = Convert.ToString(opcion.GetType().GetProperty(columna.DisplayMember).GetValue(opcion, null));
-                    menu.Items.Add(texto, null, (o, a) => grilla[e.ColumnIndex, e.RowIndex].Value = valor);
+                    menu.Items.Add(texto, null, (o, a) => {
+                        if (grilla.Rows[e.RowIndex].IsNewRow) {
+                            grilla.Rows.Add();
+                        }
+
+                        grilla[e.ColumnIndex, e.RowIndex].Value = valor;
+                    });
                 }
 
                 Rectangle celda = grilla.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
