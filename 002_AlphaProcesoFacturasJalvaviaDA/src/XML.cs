@@ -208,9 +208,9 @@ namespace Alpha.ProcesoFacturasJalvavia.DA
                     element.Add(xExpenseFlexField);
                     xExpenseFlexField = new XElement("expenseFlexField");
                     xExpenseFlexField.Add(new XElement("flexFieldName", "VTO_CAE"));
-                    // Expiry written as day/month/year; a null date leaves the element without
-                    // content.
-                    xExpenseFlexField.Add(new XElement("flexFieldValue", factura.VencimientoCAE?.ToString("dd/MM/yyyy")));
+                    // Expiry written as day/month/year with slashes, whatever the regional
+                    // settings; a null date leaves the element without content.
+                    xExpenseFlexField.Add(new XElement("flexFieldValue", factura.VencimientoCAE?.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)));
                     element.Add(xExpenseFlexField);
 
                     xDoc.Root.Add(element);
