@@ -9,4 +9,4 @@ if ! responde; then
   dotnet stubs/SqlServer/bin/SqlServer.dll 1433 jalvavia.db &
   for i in $(seq 100); do responde && break; sleep 0.2; done
 fi
-exec mono 001_AlphaProcesoFacturasJalvavia/bin/Debug/net48/AlphaProcesoFacturasJalvavia.exe
+exec mono AlphaProcesoFacturasJalvavia/bin/Debug/net48/AlphaProcesoFacturasJalvavia.exe

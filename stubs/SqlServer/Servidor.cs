@@ -2,7 +2,7 @@
 // 127.0.0.1 that speaks the part of TDS 7.4 that System.Data.SqlClient under Mono uses (PRELOGIN
 // without encryption, LOGIN7 with any login, SQL batches, RPC sp_executesql, transaction-manager
 // requests, attention) and hands the SQL on to SQLite, one connection and transaction per session.
-// On a new database file it runs 002's Esquema.sql, then Datos.sql beside it.
+// On a new database file it runs the data access library's Esquema.sql, then Datos.sql beside it.
 // Use: SqlServer [port, 1433] [database file, jalvavia.db]
 using Microsoft.Data.Sqlite;
 using System.Globalization;
