@@ -206,7 +206,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             this.Text = "Facturas";
             // Shown, not Load: under Mono a form disabled before it is on screen gives its controls
             // no input once enabled again.
-            this.Shown += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.FormFacturas_Shown);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

@@ -24,7 +24,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             Text += " - " + Program.NombreAplicacion;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FormFacturas_Shown(object sender, EventArgs e)
         {
             CargarFacturas();
         }

@@ -83,7 +83,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             this.btnCrearGasto.Rotation = 0D;
             this.btnCrearGasto.Size = new System.Drawing.Size(97, 28);
             this.btnCrearGasto.Text = "Crear gasto";
-            this.btnCrearGasto.Click += new System.EventHandler(this.btnCrearFactura_Click);
+            this.btnCrearGasto.Click += new System.EventHandler(this.btnCrearGasto_Click);
             // 
             // btnEditarGasto
             // 
@@ -207,7 +207,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             this.Text = "Gastos Previstos";
             // Shown, not Load: under Mono a form disabled before it is on screen gives its controls
             // no input once enabled again.
-            this.Shown += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.FormGastosPrevistos_Shown);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

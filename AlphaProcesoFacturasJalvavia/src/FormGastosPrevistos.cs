@@ -23,7 +23,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             Text = Text + " - " + Program.NombreAplicacion;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FormGastosPrevistos_Shown(object sender, EventArgs e)
         {
             CargarGastos();
         }
@@ -222,7 +222,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             }
         }
 
-        private void btnCrearFactura_Click(object sender, EventArgs e)
+        private void btnCrearGasto_Click(object sender, EventArgs e)
         {
             FormCrearEditarGastoPrevisto.Mostrar("");
             CargarGastos();
