@@ -38,15 +38,15 @@ namespace Alpha.ProcesoFacturasJalvavia
         {
             try
             {
-                using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))
+                using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
                 {
-                    ColTipoGasto.DataSource = m.SelectTiposGastosCuentaYOrden();
-                    ColTipoHonorario.DataSource = m.SelectTiposHonorarios();
-                    ColMonedaGasto.DataSource = ColMonedaHonorario.DataSource = m.SelectMonedas();
-                    ColEntidad.DataSource = m.SelectEntidades();
+                    ColTipoGasto.DataSource = ad.SelectTiposGastosCuentaYOrden();
+                    ColTipoHonorario.DataSource = ad.SelectTiposHonorarios();
+                    ColMonedaGasto.DataSource = ColMonedaHonorario.DataSource = ad.SelectMonedas();
+                    ColEntidad.DataSource = ad.SelectEntidades();
                     if (codigoReferencia != "")
                     {
-                        Factura factura = m.SelectFactura(codigoReferencia);
+                        Factura factura = ad.SelectFactura(codigoReferencia);
                         txtCodigoReferencia.Text = factura.CodigoReferencia;
                         txtCodigoReferencia.ReadOnly = true;
                         txtLetra.Text = factura.Letra;
@@ -110,10 +110,10 @@ namespace Alpha.ProcesoFacturasJalvavia
             };
             try
             {
-                using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))
+                using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
                 {
-                    m.UpsertFactura(factura);
-                    m.GuardarCambios();
+                    ad.UpsertFactura(factura);
+                    ad.GuardarCambios();
                 }
                 Close();
             }

@@ -47,9 +47,9 @@ namespace Alpha.ProcesoFacturasJalvavia
                 // created them.
                 await Task.Factory.StartNew(() =>
                 {
-                    using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))
+                    using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
                     {
-                        facturas = new BindingListView<Factura>(m.SelectFacturas());
+                        facturas = new BindingListView<Factura>(ad.SelectFacturas());
                         this.BeginInvoke(delegate ()
                         {
                             dataGridView1.DataSource = facturas;
@@ -109,11 +109,11 @@ namespace Alpha.ProcesoFacturasJalvavia
                 var view = (ObjectView<Factura>)dataGridView1.Rows[e.RowIndex].DataBoundItem;
                 if (view.Object.Habilitado)
                 {
-                    foreach (var m in facturas.Where(v => v.Habilitado))
+                    foreach (var factura in facturas.Where(f => f.Habilitado))
                     {
-                        if (m != view.Object)
+                        if (factura != view.Object)
                         {
-                            m.Habilitado = false;
+                            factura.Habilitado = false;
                         }
                     }
                 }
@@ -159,16 +159,16 @@ namespace Alpha.ProcesoFacturasJalvavia
             {
                 try
                 {
-                    using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))
+                    using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
                     {
-                        m.DeleteFactura(facturasSeleccionadas.First().CodigoReferencia);
-                        m.GuardarCambios();
+                        ad.DeleteFactura(facturasSeleccionadas.First().CodigoReferencia);
+                        ad.GuardarCambios();
                     }
                 }
-                catch (Exception t)
+                catch (Exception ex)
                 {
-                    Program.Log.Error("Error al eliminar factura", t);
-                    MessageBoxConTextbox.Mostrar("Error al eliminar factura", t.Message, "Error", MessageBoxIcon.Error);
+                    Program.Log.Error("Error al eliminar factura", ex);
+                    MessageBoxConTextbox.Mostrar("Error al eliminar factura", ex.Message, "Error", MessageBoxIcon.Error);
                 }
                 // The list is reloaded even after a failed delete so the grid reflects the
                 // database state.
@@ -200,9 +200,9 @@ namespace Alpha.ProcesoFacturasJalvavia
 
         private void GenerarXML(string codigoReferencia)
         {
-            using (AccesoDatos m = new AccesoDatos(Program.ConnectionString))
+            using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
             {
-                Factura factura = m.SelectFactura(codigoReferencia);
+                Factura factura = ad.SelectFactura(codigoReferencia);
                 string xmlGastos = "";
                 string xmlHonorarios = "";
                 DateTime date = DateTime.Now;
@@ -265,10 +265,10 @@ namespace Alpha.ProcesoFacturasJalvavia
                 GenerarXML(facturasSeleccionadas.First().CodigoReferencia);
 
             }
-            catch (Exception t)
+            catch (Exception ex)
             {
-                Program.Log.Error("Error al generar xml de factura", t);
-                MessageBoxConTextbox.Mostrar("Hubo un error al generar los xml", t.Message, "Error", MessageBoxIcon.Error);
+                Program.Log.Error("Error al generar xml de factura", ex);
+                MessageBoxConTextbox.Mostrar("Hubo un error al generar los xml", ex.Message, "Error", MessageBoxIcon.Error);
             }
 
         }

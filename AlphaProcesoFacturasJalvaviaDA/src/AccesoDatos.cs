@@ -96,17 +96,17 @@ namespace Alpha.ProcesoFacturasJalvavia.DA
 
         public GastoPrevisto SelectGastoPrevisto(string CodigoReferencia)
         {
-            var factura = connection.Get<GastoPrevisto>(CodigoReferencia, transaction);
-            if (factura != null)
+            var gasto = connection.Get<GastoPrevisto>(CodigoReferencia, transaction);
+            if (gasto != null)
             {
                 // Matching on t.Codigo fills ItemGastoPrevisto.TipoConcepto from TiposGasto.Tipo.
                 // Items whose Tipo has no TiposGasto row are dropped by the INNER JOIN.
-                factura.Items = connection.Query<ItemGastoPrevisto>(
+                gasto.Items = connection.Query<ItemGastoPrevisto>(
                     "SELECT i.*,TipoConcepto=t.Tipo FROM ItemsGastosPrevistos AS i " +
                     "INNER JOIN TiposGasto AS t ON i.Tipo=t.Codigo WHERE CodigoReferencia=@CodigoReferencia",
                     new { CodigoReferencia }, transaction).ToList();
             }
-            return factura;
+            return gasto;
         }
 
         public void UpsertGastoPrevisto(GastoPrevisto gasto)
