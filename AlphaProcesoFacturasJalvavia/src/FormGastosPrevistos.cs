@@ -1,6 +1,7 @@
 using Alpha.ControlesPersonalisados;
 using Alpha.ProcesoFacturasJalvavia.DA;
 using Alpha.Util.Ale.Winforms;
+using Equin.ApplicationFramework;
 using System;
 using System.Data;
 using System.Linq;
@@ -14,7 +15,7 @@ namespace Alpha.ProcesoFacturasJalvavia
         /// <summary>
         /// Stays null until the first background load assigns it; every handler below reads it.
         /// </summary>
-        private Equin.ApplicationFramework.BindingListView<GastoPrevisto> gastos = null;
+        private BindingListView<GastoPrevisto> gastos = null;
 
         public FormGastosPrevistos()
         {
@@ -45,7 +46,7 @@ namespace Alpha.ProcesoFacturasJalvavia
                 {
                     using (AccesoDatos ad = new AccesoDatos(Program.ConnectionString))
                     {
-                        gastos = new Equin.ApplicationFramework.BindingListView<GastoPrevisto>(ad.SelectGastosPrevistos());
+                        gastos = new BindingListView<GastoPrevisto>(ad.SelectGastosPrevistos());
                         // Grid and textbox are touched only on the UI thread, so binding is
                         // marshalled back here.
                         this.BeginInvoke(() =>
@@ -95,17 +96,16 @@ namespace Alpha.ProcesoFacturasJalvavia
             // RowIndex -1 is the header row, which has no bound item.
             if (dataGridView1.Columns[e.ColumnIndex].Name == ColCheckbox.Name && e.RowIndex != -1)
             {
-                Equin.ApplicationFramework.ObjectView<GastoPrevisto> vista = (Equin.ApplicationFramework.ObjectView<GastoPrevisto>)dataGridView1.Rows[e.RowIndex].DataBoundItem;
+                ObjectView<GastoPrevisto> vista = (ObjectView<GastoPrevisto>)dataGridView1.Rows[e.RowIndex].DataBoundItem;
                 // Ticking a box unticks every other one, so at most one stays ticked; unticking
                 // changes nothing else.
                 if (vista.Object.Habilitado)
                 {
-                    var otrosSeleccionados = gastos.Where(v => v.Habilitado);
-                    foreach (var v in otrosSeleccionados)
+                    foreach (var gasto in gastos.Where(g => g.Habilitado))
                     {
-                        if (v != vista.Object)
+                        if (gasto != vista.Object)
                         {
-                            v.Habilitado = false;
+                            gasto.Habilitado = false;
                         }
                     }
                 }
@@ -236,7 +236,7 @@ namespace Alpha.ProcesoFacturasJalvavia
             {
                 return;
             }
-            var vista = (Equin.ApplicationFramework.ObjectView<GastoPrevisto>)dataGridView1.SelectedRows[0].DataBoundItem;
+            var vista = (ObjectView<GastoPrevisto>)dataGridView1.SelectedRows[0].DataBoundItem;
             FormCrearEditarGastoPrevisto.Mostrar(vista.Object.CodigoReferencia);
             CargarGastos();
         }

@@ -12,7 +12,7 @@ namespace Alpha.Util.Ale.Winforms {
                 // The action is queued on the control's thread and the call returns without
                 // waiting. Off that thread, exceptions from the action are not seen by this
                 // caller.
-                control.BeginInvoke((Delegate) action);
+                control.BeginInvoke(action);
                 return;
             }
 
